@@ -451,7 +451,7 @@ public partial class Buyer_Default : System.Web.UI.Page
         }
         if (e.CommandName == "moreinfo")
         {
-            Response.Redirect("PropertyDetails.aspx?PID=" + AP.adv_id);
+            Response.Redirect("Seller/Default.aspx?PID=" + AP.adv_id);
         }
     }
 
@@ -465,7 +465,7 @@ public partial class Buyer_Default : System.Web.UI.Page
         }
         if (e.CommandName == "moreinfo")
         {
-            Response.Redirect("PropertyDetails.aspx?PID=" + AP.adv_id);
+            Response.Redirect("Seller/Default.aspx?PID=" + AP.adv_id);
         }
     }
 
@@ -479,7 +479,7 @@ public partial class Buyer_Default : System.Web.UI.Page
         }
         if (e.CommandName == "moreinfo")
         {
-            Response.Redirect("PropertyDetails.aspx?PID=" + AP.adv_id);
+            Response.Redirect("Seller/Default.aspx?PID=" + AP.adv_id);
         }
     }
 
