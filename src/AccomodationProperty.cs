@@ -48,6 +48,12 @@ public class AccomodationProperty
             ap.property_type, ap.req_type, ap.statename, ap.cityname, ap.category_name, ap.bhk, lowto, upto);
     }
 
+    //To save a buyer who registers
+    public void InsertBuyer(string name, string email, string mobile)
+    {
+        GetTable("INSERT INTO buyer (name, email, mobile) VALUES (@p0, @p1, @p2)", name, email, mobile);
+    }
+
     //Runs sql with values as @p0, @p1, ... and returns the rows
     DataTable GetTable(string sql, params object[] values)
     {

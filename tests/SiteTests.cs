@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text.RegularExpressions;
+using MySqlConnector;
 using Xunit;
 
 // Drives the site that start.sh runs, over HTTP as a browser would; the ads come from tests/ads.sql
@@ -160,4 +161,17 @@ public class SiteTests
             Assert.Contains("alert('You Need to Register For Book Property');if (r==undefined){window.location='Register.aspx';}", PostPage(page, Button(page, list, ad, "Book"), "Book"));
     }
 
+    [Fact]
+    public void RegisterSavesTheBuyerAndGoesBackToTheSearch()
+    {
+        string email = Guid.NewGuid() + "@example.com";
+        HttpResponseMessage answer = Post("Register.aspx", Get("Register.aspx"), "TextBox1", "Asha", "TextBox2", email, "TextBox3", "9876543210", "Button1", "Register");
+        Assert.EndsWith("Buyer_Default.aspx", answer.Headers.Location.ToString());
+
+        using var con = new MySqlConnection("Server=localhost;Database=propertydb;User ID=propertyuser;Password=propertypass");
+        con.Open();
+        var cmd = new MySqlCommand("SELECT CONCAT(name, ' ', mobile) FROM buyer WHERE email=@email", con);
+        cmd.Parameters.AddWithValue("@email", email);
+        Assert.Equal("Asha 9876543210", cmd.ExecuteScalar());
+    }
 }
