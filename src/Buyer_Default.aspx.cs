@@ -443,7 +443,7 @@ public partial class Buyer_Default : System.Web.UI.Page
 
     protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)
     {
-        AP.adv_id = Convert.ToInt16(DataList1.DataKeys[e.Item.ItemIndex]);
+        AP.adv_id = Convert.ToInt32(DataList1.DataKeys[e.Item.ItemIndex]);
         if (e.CommandName == "book")
         {
             Response.Write("<script javascript>var r=alert('You Need to Register For Book Property');if (r==undefined){window.location='Register.aspx';}</script>");
@@ -457,7 +457,7 @@ public partial class Buyer_Default : System.Web.UI.Page
 
     protected void DataList2_ItemCommand(object source, DataListCommandEventArgs e)
     {
-        AP.adv_id = Convert.ToInt16(DataList2.DataKeys[e.Item.ItemIndex]);
+        AP.adv_id = Convert.ToInt32(DataList2.DataKeys[e.Item.ItemIndex]);
         if (e.CommandName == "book")
         {
             Response.Write("<script javascript>var r=alert('You Need to Register For Book Property');if (r==undefined){window.location='Register.aspx';}</script>");
@@ -471,7 +471,7 @@ public partial class Buyer_Default : System.Web.UI.Page
 
     protected void DataList3_ItemCommand(object source, DataListCommandEventArgs e)
     {
-        AP.adv_id = Convert.ToInt16(DataList3.DataKeys[e.Item.ItemIndex]);
+        AP.adv_id = Convert.ToInt32(DataList3.DataKeys[e.Item.ItemIndex]);
         if (e.CommandName == "book")
         {
             Response.Write("<script javascript>var r=alert('You Need to Register For Book Property');if (r==undefined){window.location='Register.aspx';}</script>");

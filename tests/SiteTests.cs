@@ -69,6 +69,7 @@ public class SiteTests
         Assert.Contains("Bengaluru", commercial);
         Assert.Contains("com-1", commercial);
         Assert.DoesNotContain("resi-1", commercial);
+        Assert.DoesNotContain("Ad No", Get("Seller/Default.aspx") + Get("Seller/Default.aspx?PID=abc"));
     }
 
     [Fact]
@@ -145,7 +146,7 @@ public class SiteTests
     public void MoreInfoOpensTheDetailsOfThatAd()
     {
         string page = Get("Buyer_Default.aspx");
-        foreach (var (list, ad, id) in new[] { ("DataList1", "resi-2", 102), ("DataList2", "com-2", 202), ("DataList3", "lux-2", 302) })
+        foreach (var (list, ad, id) in new[] { ("DataList1", "resi-2", 102), ("DataList2", "com-2", 202), ("DataList3", "lux-2", 40000) })
         {
             Uri details = Post("Buyer_Default.aspx", page, Button(page, list, ad, "More Info"), "More Info").Headers.Location;
             Assert.EndsWith("Seller/Default.aspx?PID=" + id, details.ToString());

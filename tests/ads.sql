@@ -1,4 +1,5 @@
 -- Test ads: resi-1..4 match one residential search, resi-5..9 each differ from it in one field or in price
+DELETE FROM ads WHERE description REGEXP '^(resi|com|lux)-[0-9]$';
 REPLACE INTO ads VALUES
   (101, 'Residential', 'Sale', 'Maharashtra', 'Mumbai', 'Apartment', '2 BHK', 3000000, 'resi-1'),
   (102, 'Residential', 'Sale', 'Maharashtra', 'Mumbai', 'Apartment', '2 BHK', 3500000, 'resi-2'),
@@ -12,4 +13,4 @@ REPLACE INTO ads VALUES
   (201, 'Commercial', 'Sale', 'Karnataka', 'Bengaluru', 'Office', '', 5000000, 'com-1'),
   (202, 'Commercial', 'Sale', 'Karnataka', 'Bengaluru', 'Shop', '', 5000000, 'com-2'),
   (301, 'Luxurious', 'Sale', 'Gujarat', 'Ahmedabad', 'Villa', '3 BHK', 20000000, 'lux-1'),
-  (302, 'Luxurious', 'Sale', 'Gujarat', 'Ahmedabad', 'Penthouse', '3 BHK', 20000000, 'lux-2');
+  (40000, 'Luxurious', 'Sale', 'Gujarat', 'Ahmedabad', 'Penthouse', '3 BHK', 20000000, 'lux-2');

@@ -23,7 +23,12 @@ public partial class Seller_Default : System.Web.UI.Page
 
     private void FillAdsDetails()
     {
-        int adv_id = Convert.ToInt16(Request.QueryString["PID"].ToString());
+        int adv_id;
+        //A missing or bad PID shows no ad
+        if (!int.TryParse(Request.QueryString["PID"], out adv_id))
+        {
+            return;
+        }
         //Binding Record's to DataList
         DataList3.DataSource = AP.GetAdsbyAdsid(adv_id);
         DataList3.DataBind();
