@@ -190,8 +190,12 @@ public partial class Buyer_Default : System.Web.UI.Page
             AP.bhk = DropDownList4.SelectedItem.Text;
 
             //Assigning the values to decimal value
-            decimal upto = Convert.ToDecimal(TextBox1.Text);
-            decimal lowto = Convert.ToDecimal(TextBox2.Text);
+            decimal upto, lowto;
+            if (!decimal.TryParse(TextBox1.Text, out upto) || !decimal.TryParse(TextBox2.Text, out lowto))
+            {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "showalert", "alert('Please Enter Proper Price');", true);
+                return;
+            }
 
             DataTable dt = AP.SearchProperty(AP, upto, lowto);
             //Datatable will receive the values from bussiness logics by param through properties
@@ -282,8 +286,12 @@ public partial class Buyer_Default : System.Web.UI.Page
             AP.category_name = DropDownList11.SelectedItem.Text;
             AP.bhk = "";
             //Assigning the values to decimal value
-            decimal upto = Convert.ToDecimal(TextBox5.Text);
-            decimal lowto = Convert.ToDecimal(TextBox6.Text);
+            decimal upto, lowto;
+            if (!decimal.TryParse(TextBox5.Text, out upto) || !decimal.TryParse(TextBox6.Text, out lowto))
+            {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "showalert", "alert('Please Enter Proper Price');", true);
+                return;
+            }
 
 
             DataTable dt = AP.SearchProperty(AP, upto, lowto);
@@ -373,8 +381,12 @@ public partial class Buyer_Default : System.Web.UI.Page
 
 
             //Assigning the values to decimal value
-            decimal upto = Convert.ToDecimal(TextBox3.Text);
-            decimal lowto = Convert.ToDecimal(TextBox4.Text);
+            decimal upto, lowto;
+            if (!decimal.TryParse(TextBox3.Text, out upto) || !decimal.TryParse(TextBox4.Text, out lowto))
+            {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "showalert", "alert('Please Enter Proper Price');", true);
+                return;
+            }
 
 
             DataTable dt = AP.SearchProperty(AP, upto, lowto);

@@ -133,13 +133,16 @@ public class SiteTests
     }
 
     [Fact]
-    public void SearchWithoutStateOrCityAsksForThem()
+    public void SearchWithoutStateCityOrPriceAsksForThem()
     {
         string page = Get("Buyer_Default.aspx");
         string noState = PostPage(page, "Button1", "Search");
         Assert.Contains("alert('Please Select Proper State,City')", noState);
         Assert.Equal(Ads(page, "DataList1"), Ads(noState, "DataList1"));
         Assert.Contains("alert('Please Select Proper State,City')", Search("DropDownList15", "Gujarat", "Button3", "Search"));
+        Assert.Contains("alert('Please Enter Proper Price')", Search("DropDownList2", "Maharashtra", "DropDownList1", "Mumbai", "Button1", "Search"));
+        Assert.Contains("alert('Please Enter Proper Price')", Search("DropDownList9", "Karnataka", "DropDownList10", "Bengaluru", "TextBox5", "abc", "TextBox6", "1", "Button2", "Search"));
+        Assert.Contains("alert('Please Enter Proper Price')", Search("DropDownList15", "Gujarat", "DropDownList16", "Surat", "TextBox3", "1000", "Button3", "Search"));
     }
 
     [Fact]
