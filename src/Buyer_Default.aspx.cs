@@ -33,6 +33,20 @@ public partial class Buyer_Default : System.Web.UI.Page
         }
     }
 
+    //page index of the commercial list
+    public int index2
+    {
+        get { return Convert.ToInt32(ViewState["index2"]); }
+        set { ViewState["index2"] = value; }
+    }
+
+    //page index of the luxurious list
+    public int index3
+    {
+        get { return Convert.ToInt32(ViewState["index3"]); }
+        set { ViewState["index3"] = value; }
+    }
+
 
 
 
@@ -221,6 +235,13 @@ public partial class Buyer_Default : System.Web.UI.Page
 
 
             }
+            else
+            {
+                DataList1.DataSource = dt;
+                DataList1.DataBind();
+                btnprev1.Visible = btnnext1.Visible = btnfirst1.Visible = btnlast1.Visible = false;
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "showalert", "alert('No Property Found');", true);
+            }
 
 
 
@@ -238,6 +259,7 @@ public partial class Buyer_Default : System.Web.UI.Page
     //To Call search function
     protected void Button1_Click(object sender, EventArgs e)
     {
+        index = 0;
         FillResSearchDL1();
     }
 
@@ -269,6 +291,7 @@ public partial class Buyer_Default : System.Web.UI.Page
     //To call search function
     protected void Button2_Click(object sender, EventArgs e)
     {
+        index2 = 0;
         FillCommercialSearchDL2();
     }
 
@@ -304,10 +327,10 @@ public partial class Buyer_Default : System.Web.UI.Page
                 page.AllowPaging = true;
                 //No. Of Record's Fetch to Show Per Page
                 page.PageSize = 3;
-                page.CurrentPageIndex = index;
+                page.CurrentPageIndex = index2;
 
                 //To get Last Page Index 
-                ViewState["LastPage"] = page.PageCount - 1;
+                ViewState["LastPage2"] = page.PageCount - 1;
                 DataList2.DataSource = page;
                 DataList2.DataBind();
 
@@ -320,6 +343,13 @@ public partial class Buyer_Default : System.Web.UI.Page
 
 
 
+            }
+            else
+            {
+                DataList2.DataSource = dt;
+                DataList2.DataBind();
+                btnprev2.Visible = btnnext2.Visible = btnfirst2.Visible = btnlast2.Visible = false;
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "showalert", "alert('No Property Found');", true);
             }
 
         }
@@ -336,25 +366,25 @@ public partial class Buyer_Default : System.Web.UI.Page
     //Next,First,Prev,Last Func's
     protected void btnfirst2_Click(object sender, EventArgs e)
     {
-        index = 0;
+        index2 = 0;
         FillCommercialSearchDL2();
     }
 
     protected void btnprev2_Click(object sender, EventArgs e)
     {
-        index = index - 1;
+        index2 = index2 - 1;
         FillCommercialSearchDL2();
     }
 
     protected void btnnext2_Click(object sender, EventArgs e)
     {
-        index = index + 1;
+        index2 = index2 + 1;
         FillCommercialSearchDL2();
     }
 
     protected void btnlast2_Click(object sender, EventArgs e)
     {
-        index = Convert.ToInt32(ViewState["LastPage"]);
+        index2 = Convert.ToInt32(ViewState["LastPage2"]);
         FillCommercialSearchDL2();
     }
 
@@ -362,6 +392,7 @@ public partial class Buyer_Default : System.Web.UI.Page
     //To call search function
     protected void Button3_Click(object sender, EventArgs e)
     {
+        index3 = 0;
         FillLuxSearchDL3();
     }
 
@@ -400,10 +431,10 @@ public partial class Buyer_Default : System.Web.UI.Page
                 page.AllowPaging = true;
                 //No. Of Record's Fetch to Show Per Page
                 page.PageSize = 3;
-                page.CurrentPageIndex = index;
+                page.CurrentPageIndex = index3;
 
                 //To get Last Page Index 
-                ViewState["LastPage"] = page.PageCount - 1;
+                ViewState["LastPage3"] = page.PageCount - 1;
                 DataList3.DataSource = page;
                 DataList3.DataBind();
 
@@ -416,6 +447,13 @@ public partial class Buyer_Default : System.Web.UI.Page
 
 
 
+            }
+            else
+            {
+                DataList3.DataSource = dt;
+                DataList3.DataBind();
+                btnprev.Visible = btnnext.Visible = btnfirst.Visible = btnlast.Visible = false;
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "showalert", "alert('No Property Found');", true);
             }
 
         }
@@ -431,25 +469,25 @@ public partial class Buyer_Default : System.Web.UI.Page
     //Next,First,Prev,Last Func's
     protected void btnfirst_Click(object sender, EventArgs e)
     {
-        index = 0;
+        index3 = 0;
         FillLuxSearchDL3();
     }
 
     protected void btnprev_Click(object sender, EventArgs e)
     {
-        index = index - 1;
+        index3 = index3 - 1;
         FillLuxSearchDL3();
     }
 
     protected void btnnext_Click(object sender, EventArgs e)
     {
-        index = index + 1;
+        index3 = index3 + 1;
         FillLuxSearchDL3();
     }
 
     protected void btnlast_Click(object sender, EventArgs e)
     {
-        index = Convert.ToInt32(ViewState["LastPage"]);
+        index3 = Convert.ToInt32(ViewState["LastPage3"]);
         FillLuxSearchDL3();
     }
 

@@ -116,6 +116,20 @@ public class SiteTests
         Assert.Equal(ResidentialMatches, Ads(PostPage(second, "btnprev1", "Prev"), "DataList1"));
         Assert.Equal(ResidentialMatches, Ads(PostPage(second, "btnfirst1", "First"), "DataList1"));
         Assert.Equal(new[] { "resi-4" }, Ads(PostPage(first, "btnlast1", "Last"), "DataList1"));
+
+        // A new search opens at its first page; one without matches empties the list
+        Assert.Equal(ResidentialMatches, Ads(PostPage(second, "Button1", "Search"), "DataList1"));
+        string none = PostPage(second, "TextBox1", "100", "Button1", "Search");
+        Assert.Empty(Ads(none, "DataList1"));
+        Assert.Empty(Pager(none, "1"));
+        Assert.Contains("alert('No Property Found')", none);
+
+        // Searches in the commercial list leave the residential pages as they were
+        string commercial = PostPage(PostPage(first, "DropDownList9", "Karnataka", "__EVENTTARGET", "DropDownList9"),
+            "DropDownList10", "Bengaluru", "DropDownList11", "Office", "TextBox5", "9000000", "TextBox6", "1000000", "Button2", "Search");
+        string last = PostPage(commercial, "btnlast1", "Last");
+        Assert.Equal(new[] { "resi-4" }, Ads(last, "DataList1"));
+        Assert.Equal(ResidentialMatches, Ads(PostPage(PostPage(last, "Button2", "Search"), "btnprev1", "Prev"), "DataList1"));
     }
 
     [Fact]
