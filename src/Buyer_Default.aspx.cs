@@ -23,7 +23,7 @@ public partial class Buyer_Default : System.Web.UI.Page
             }
             else
             {
-                return Convert.ToInt32(ViewState["index"].ToString());
+                return Convert.ToInt32(ViewState["index"]);
             }
         }
         set
